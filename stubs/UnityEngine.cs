@@ -164,6 +164,7 @@ namespace UnityEngine
 		public Camera camera { get { return GetComponent<Camera>(); } }
 
 		public T GetComponent<T>() where T : Component { return components.OfType<T>().FirstOrDefault(); }
+		public T[] GetComponents<T>() where T : Component { return components.OfType<T>().ToArray(); }
 
 		public T AddComponent<T>() where T : Component, new()
 		{
@@ -473,7 +474,7 @@ namespace UnityEngine
 		private static float Degrees(float radians)
 		{
 			float degrees = radians * Mathf.Rad2Deg % 360;
-			return degrees < 0 ? degrees + 360 : degrees;
+			return degrees < 0 ? (degrees + 360) % 360 : degrees;
 		}
 	}
 
