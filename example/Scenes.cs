@@ -98,11 +98,24 @@ public static class Scenes
 		return Engine.Objects.Where(g => g.layer == LayerMask.NameToLayer("ButoaneInterfete"));
 	}
 
+	/// <summary>Where the named object is on the screen.</summary>
+	public static Vector2 Point(string name)
+	{
+		Vector3 point = Camera.main.WorldToScreenPoint(GameObject.Find(name).transform.position);
+		return new Vector2(point.x, point.y);
+	}
+
 	/// <summary>Where the named object is on the screen, as "X Y".</summary>
 	public static string ScreenPoint(string name)
 	{
-		Vector3 point = Camera.main.WorldToScreenPoint(GameObject.Find(name).transform.position);
+		Vector2 point = Point(name);
 		return Math.Round(point.x) + " " + Math.Round(point.y);
+	}
+
+	/// <summary>The static fields of the game's classes.</summary>
+	public static IEnumerable<FieldInfo> Statics()
+	{
+		return typeof(GeneralScript).Assembly.GetTypes().SelectMany(t => t.GetFields(BindingFlags.Static | BindingFlags.Public));
 	}
 
 	/// <summary>Runs one line of input (click X Y, touch X Y, key NAME, drag DX DY, tilt X Y Z, frames N) and tells what it changed.</summary>
@@ -110,7 +123,7 @@ public static class Scenes
 	{
 		string[] word = line.Split(' ', StringSplitOptions.RemoveEmptyEntries);
 		float[] number = word.Skip(1).Select(w => float.TryParse(w, NumberStyles.Float, CultureInfo.InvariantCulture, out float n) ? n : 0).ToArray();
-		Vector3 point = number.Length > 1 ? new Vector3(number[0], number[1]) : Vector3.zero;
+		Vector2 point = number.Length > 1 ? new Vector2(number[0], number[1]) : new Vector2(0, 0);
 		Dictionary<object, string> before = State();
 		int loadsBefore = loads;
 		KeyCode key;
@@ -125,9 +138,9 @@ public static class Scenes
 				Engine.Frame(FrameTime);
 				break;
 			case "touch":
-				Input.touches.Add(new Touch { position = new Vector2(point.x, point.y), phase = TouchPhase.Began });
+				Input.touches.Add(new Touch { position = point, phase = TouchPhase.Began });
 				Engine.Frame(FrameTime);
-				Input.touches.Add(new Touch { position = new Vector2(point.x, point.y), phase = TouchPhase.Ended });
+				Input.touches.Add(new Touch { position = point, phase = TouchPhase.Ended });
 				Engine.Frame(FrameTime);
 				break;
 			case "key" when word.Length > 1 && Enum.TryParse(word[1], out key):
@@ -167,7 +180,7 @@ public static class Scenes
 	static Dictionary<object, string> State()
 	{
 		Dictionary<object, string> state = new Dictionary<object, string>();
-		foreach (FieldInfo field in typeof(GeneralScript).Assembly.GetTypes().SelectMany(t => t.GetFields(BindingFlags.Static | BindingFlags.Public)))
+		foreach (FieldInfo field in Statics())
 			state[field] = field.DeclaringType.Name + "." + field.Name + "=" + field.GetValue(null);
 		foreach (GameObject gameObject in Engine.Objects)
 		{

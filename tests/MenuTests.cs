@@ -63,12 +63,12 @@ public class MenuTests
 	public void TheMouseActsOnPressAndATouchWhenItEnds()
 	{
 		Play.Open("Main");
-		Input.touches.Add(new Touch { position = Play.Point("Back"), phase = TouchPhase.Began });
+		Input.touches.Add(new Touch { position = Scenes.Point("Back"), phase = TouchPhase.Began });
 		Engine.Frame(Scenes.FrameTime);
 		Assert.False(GeneralScript.isBackPress);
 		Assert.Contains("GeneralScript.isBackPress=True", Play.Touch("Back"));
 		Input.mouseDown = true;
-		Play.Frame(Play.Point("Next"));
+		Play.Frame(Scenes.Point("Next"));
 		Assert.True(GeneralScript.isNextPress);
 	}
 
@@ -158,10 +158,10 @@ public class MenuTests
 		Play.Touch("backward");
 		Assert.Equal((1f, 0.95f), (Play.Scale("Back"), Play.Scale("backward")));
 		Input.mouseDown = true;
-		Play.Frame(Play.Point("Back"));
+		Play.Frame(Scenes.Point("Back"));
 		Assert.Equal((1f, 0.95f), (Play.Scale("Back"), Play.Scale("backward")));
 		Input.mouseUp = true;
-		Play.Frame(Play.Point("Back"));
+		Play.Frame(Scenes.Point("Back"));
 		Assert.Equal((0.95f, 1f), (Play.Scale("Back"), Play.Scale("backward")));
 	}
 
@@ -172,15 +172,15 @@ public class MenuTests
 		TextWriter error = Console.Error;
 		StringWriter log = new StringWriter();
 		Console.SetError(log);
-		Play.Frame(Play.Point("Next"));
+		Play.Frame(Scenes.Point("Next"));
 		Assert.Equal(0.95f, Play.Scale("Next"), 3);
 		Play.Frame(new Vector2(10, 470));
 		Assert.Equal(1f, Play.Scale("Next"), 3);
 		Input.mouseDown = true;
-		Play.Frame(Play.Point("forward"));
+		Play.Frame(Scenes.Point("forward"));
 		Assert.Equal(0.9f, Play.Scale("forward"), 3);
 		Input.mouseUp = true;
-		Play.Frame(Play.Point("forward"));
+		Play.Frame(Scenes.Point("forward"));
 		Assert.Equal(1f, Play.Scale("forward"), 3);
 		Play.Frame(new Vector2(10, 470));
 		Console.SetError(error);

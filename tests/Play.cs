@@ -6,8 +6,7 @@ using UnityEngine;
 /// <summary>Opens the start's scenes as the game starts, and points the device at the objects there.</summary>
 static class Play
 {
-	static readonly Dictionary<FieldInfo, object> start = typeof(GeneralScript).Assembly.GetTypes()
-		.SelectMany(t => t.GetFields(BindingFlags.Static | BindingFlags.Public)).ToDictionary(f => f, f => f.GetValue(null));
+	static readonly Dictionary<FieldInfo, object> start = Scenes.Statics().ToDictionary(f => f, f => f.GetValue(null));
 
 	public static void Open(string level)
 	{
@@ -17,12 +16,6 @@ static class Play
 		Input.mousePosition = Input.acceleration = Vector3.zero;
 		Application.isPlaying = true;
 		Scenes.Build(level);
-	}
-
-	public static Vector2 Point(string name)
-	{
-		Vector3 point = Camera.main.WorldToScreenPoint(GameObject.Find(name).transform.position);
-		return new Vector2(point.x, point.y);
 	}
 
 	public static string Click(string name) { return Scenes.Run("click " + Scenes.ScreenPoint(name)); }
