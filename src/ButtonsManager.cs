@@ -107,8 +107,8 @@ public class ButtonsManager : MonoBehaviour {
 	void Buttons()
 				{
 	   				// Names are matched with Contains, so one collider can trigger several
-	   				// branches. "RestartLevelMenu" also matches "RestartLevel", and "NextLevel"
-	   				// also matches "Next", so the order of these blocks matters.
+	   				// branches: "NextLevel" also matches "Next". "RestartLevel" leaves out
+	   				// "RestartLevelMenu", which has its own block.
 	   				if(hit.collider.name.Contains("Back"))
 		   			{
 		   				GeneralScript.isBackPress = true;
@@ -224,7 +224,7 @@ public class ButtonsManager : MonoBehaviour {
 		   				
 		   			}
 		   			
-		   			if(hit.collider.name.Contains("RestartLevel"))
+		   			if(hit.collider.name.Contains("RestartLevel") && !hit.collider.name.Contains("RestartLevelMenu"))
 		   			{
 		   				AdmobAd.Instance().ShowInterstitialAd();
 						AdmobAd.Instance().LoadInterstitialAd(true);

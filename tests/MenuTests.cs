@@ -136,6 +136,7 @@ public class MenuTests
 		Assert.Equal(shown + 2, AdmobAd.Instance().shown);
 		Play.Open("Level");
 		Assert.StartsWith("Level: loaded Level", Play.Click("RestartLevelMenu"));
+		Assert.Equal(shown + 2, AdmobAd.Instance().shown);
 		Play.Open("Level");
 		Assert.StartsWith("Main: loaded Main", Play.Click("MainMenu"));
 		Assert.True(GeneralScript.isBackPress && LevelManager.gofromLevelScene);
@@ -143,7 +144,7 @@ public class MenuTests
 		ButtonsManager.interfataDeschisa = true;
 		Play.Click("YesBuy");
 		Assert.True(GeneralScript.yesBuyPress && !ButtonsManager.interfataDeschisa);
-		Assert.Equal(shown + 4, AdmobAd.Instance().shown);
+		Assert.Equal(shown + 3, AdmobAd.Instance().shown);
 		ButtonsManager.interfataDeschisa = true;
 		Play.Click("NoBuy");
 		Assert.True(GeneralScript.noBuyPress && !ButtonsManager.interfataDeschisa);
