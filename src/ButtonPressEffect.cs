@@ -37,20 +37,24 @@ public class ButtonPressEffect : MonoBehaviour {
   	
   	void OnMouseEnter()
   	{
+  		// The base scale is read again only while the button is not shrunk, so a press after an
+  		// enter keeps the same base.
+  		if(!wasPressed)
+  		{
+  			currentScale = transform.localScale.x;
+  			newScale = currentScale - amount;
+  		}
   		wasPressed = true;
-  		
-  		// The base scale is read again on every enter. If this runs while already shrunk, each new
-  		// press shrinks the button further.
-  		currentScale = transform.localScale.x;
-  		newScale = currentScale - amount;
   	}
   	
   	void OnMouseDown()
   	{
+  		if(!wasPressed)
+  		{
+  			currentScale = transform.localScale.x;
+  			newScale = currentScale - amount;
+  		}
   		wasPressed = true;
-  		
-  		currentScale = transform.localScale.x;
-  		newScale = currentScale - amount;
   	}
   	
   	void OnMouseExit()

@@ -39,22 +39,26 @@ public class ButtonPressEffectTouch : MonoBehaviour {
   	
   	void OnMouseEnter()
   	{
+  		// The base scale is read again only while the button is not shrunk, so a press after an
+  		// enter keeps the same base.
+  		if(!wasPressed)
+  		{
+  			currentScale = transform.localScale.x;
+  			newScale = currentScale - amount;
+  		}
   		wasPressed = true;
-  		
-  		// The base scale is re-read on every enter or press, so repeated enter events without an
-  		// exit compound the shrink.
-  		currentScale = transform.localScale.x;
-  		newScale = currentScale - amount;
   		
   		Debug.Log("Entered"); 
   	}
   	
   	void OnMouseDown()
   	{
+  		if(!wasPressed)
+  		{
+  			currentScale = transform.localScale.x;
+  			newScale = currentScale - amount;
+  		}
   		wasPressed = true;
-  		
-  		currentScale = transform.localScale.x;
-  		newScale = currentScale - amount;
   		
   		Debug.Log("Entered"); 
   	}

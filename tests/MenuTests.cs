@@ -175,8 +175,13 @@ public class MenuTests
 		Console.SetError(log);
 		Play.Frame(Scenes.Point("Next"));
 		Assert.Equal(0.95f, Play.Scale("Next"), 3);
+		Input.mouseDown = true;
+		Play.Frame(Scenes.Point("Next"));
+		Input.mouseUp = true;
+		Play.Frame(Scenes.Point("Next"));
 		Play.Frame(new Vector2(10, 470));
 		Assert.Equal(1f, Play.Scale("Next"), 3);
+		Play.Frame(Scenes.Point("forward"));
 		Input.mouseDown = true;
 		Play.Frame(Scenes.Point("forward"));
 		Assert.Equal(0.9f, Play.Scale("forward"), 3);
