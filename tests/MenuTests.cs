@@ -175,10 +175,7 @@ public class MenuTests
 		Console.SetError(log);
 		Play.Frame(Scenes.Point("Next"));
 		Assert.Equal(0.95f, Play.Scale("Next"), 3);
-		Input.mouseDown = true;
-		Play.Frame(Scenes.Point("Next"));
-		Input.mouseUp = true;
-		Play.Frame(Scenes.Point("Next"));
+		Play.Click("Next");
 		Play.Frame(new Vector2(10, 470));
 		Assert.Equal(1f, Play.Scale("Next"), 3);
 		Play.Frame(Scenes.Point("forward"));
